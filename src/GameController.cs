@@ -181,6 +181,7 @@ public class GameController : MonoBehaviour
         // Undoes Giveup's timeScale 0. Without this the timer would stay frozen.
         Time.timeScale = 1;
         Giveupbutton.interactable = true;
+        PauseButton.interactable = true;
         Hintbutton.interactable = true;
         EndLevelInfo.text = "EASY LEVEL";
         BestLevelInfo.text = "EASY LEVEL";
@@ -210,6 +211,7 @@ public class GameController : MonoBehaviour
         Timer.timerCount = 0f;
         Time.timeScale = 1;
         Giveupbutton.interactable = true;
+        PauseButton.interactable = true;
         Hintbutton.interactable = true;
         EndLevelInfo.text = "MEDIUM LEVEL";
         BestLevelInfo.text = "MEDIUM LEVEL";
@@ -239,6 +241,7 @@ public class GameController : MonoBehaviour
         Timer.timerCount = 0f;
         Time.timeScale = 1;
         Giveupbutton.interactable = true;
+        PauseButton.interactable = true;
         Hintbutton.interactable = false;
         EndLevelInfo.text = "HARD LEVEL";
         BestLevelInfo.text = "HARD LEVEL";
@@ -407,7 +410,7 @@ public class GameController : MonoBehaviour
                     // Seconds become whole milliseconds. Example: 12.3456 s × 1000 = 12345.6,
                     // posted as 12345.
                     E1 = (int)(PlayerPrefs.GetFloat("PlayerBestEasy") * 1000);
-                    Social.ReportScore(E1, "LEADERBOARD_EASY_ID", success =>
+                    Social.ReportScore(E1, EQLeaderBoard.leaderboard_top_speedsters__easy_level, success =>
                     {
                         Debug.Log("Leaderboard Updated");
                     });
@@ -417,7 +420,7 @@ public class GameController : MonoBehaviour
                     BestTimeMedium = finaltime;
                     PlayerPrefs.SetFloat("PlayerBestMedium", BestTimeMedium);
                     M1 = (int)(PlayerPrefs.GetFloat("PlayerBestMedium") * 1000);
-                    Social.ReportScore(M1, "LEADERBOARD_MEDIUM_ID", success =>
+                    Social.ReportScore(M1, EQLeaderBoard.leaderboard_top_speedsters__medium_level, success =>
                     {
                         Debug.Log("Leaderboard Updated");
                     });
@@ -427,7 +430,7 @@ public class GameController : MonoBehaviour
                     BestTimeHard = finaltime;
                     PlayerPrefs.SetFloat("PlayerBestHard", BestTimeHard);
                     H1 = (int)(PlayerPrefs.GetFloat("PlayerBestHard") * 1000);
-                    Social.ReportScore(H1, "LEADERBOARD_HARD_ID", success =>
+                    Social.ReportScore(H1, EQLeaderBoard.leaderboard_top_speedsters__hard_level, success =>
                     {
                         Debug.Log("Leaderboard Updated");
                     });
@@ -444,7 +447,7 @@ public class GameController : MonoBehaviour
                         BestTimeEasy = finaltime;
                         PlayerPrefs.SetFloat("PlayerBestEasy", BestTimeEasy);
                         E1 = (int)(PlayerPrefs.GetFloat("PlayerBestEasy") * 1000);
-                        Social.ReportScore(E1, "LEADERBOARD_EASY_ID", success =>
+                        Social.ReportScore(E1, EQLeaderBoard.leaderboard_top_speedsters__easy_level, success =>
                         {
                             Debug.Log("Leaderboard Updated");
                         });
@@ -470,7 +473,7 @@ public class GameController : MonoBehaviour
                         BestTimeMedium = finaltime;
                         PlayerPrefs.SetFloat("PlayerBestMedium", BestTimeMedium);
                         M1 = (int)(PlayerPrefs.GetFloat("PlayerBestMedium") * 1000);
-                        Social.ReportScore(M1, "LEADERBOARD_MEDIUM_ID", success =>
+                        Social.ReportScore(M1, EQLeaderBoard.leaderboard_top_speedsters__medium_level, success =>
                         {
                             Debug.Log("Leaderboard Updated");
                         });
@@ -496,7 +499,7 @@ public class GameController : MonoBehaviour
                         BestTimeHard = finaltime;
                         PlayerPrefs.SetFloat("PlayerBestHard", BestTimeHard);
                         H1 = (int)(PlayerPrefs.GetFloat("PlayerBestHard") * 1000);
-                        Social.ReportScore(H1, "LEADERBOARD_HARD_ID", success =>
+                        Social.ReportScore(H1, EQLeaderBoard.leaderboard_top_speedsters__hard_level, success =>
                         {
                             Debug.Log("Leaderboard Updated");
                         });
