@@ -10,7 +10,7 @@ namespace UnityEngine
     public class GameObject
     {
         public string name;
-        public GameObject parent;
+        internal readonly GameObject parent;
         internal readonly List<Component> components = new List<Component>();
 
         public GameObject(string name, GameObject parent = null)

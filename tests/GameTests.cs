@@ -253,25 +253,24 @@ public class GameTests
     [Fact]
     public void AFirstOrFasterSolveIsPostedToTheLevelsLeaderboardAndASlowerOneIsNot()
     {
+        var scene = Started();
+        string Play(string level, float seconds)
+        {
+            scene.Tap("Restartmenu");
+            scene.Tap(level);
+            scene.Frame(seconds);
+            return Solve(scene);
+        }
         foreach (var (level, key, board) in new[] { ("Medium", "PlayerBestMedium", EQLeaderBoard.leaderboard_top_speedsters__medium_level), ("Difficult", "PlayerBestHard", EQLeaderBoard.leaderboard_top_speedsters__hard_level) })
         {
             PlayerPrefs.SetFloat(key, 0);
-            var first = Playing(level);
-            first.Frame(2.5f);
-            Assert.Contains("Score 2500 posted to leaderboard " + board + "\n", Solve(first));
-            Assert.True(first.Game.EndMenu.activeSelf);
+            Assert.Contains("Score 2500 posted to leaderboard " + board + "\n", Play(level, 2.5f));
+            Assert.True(scene.Game.EndMenu.activeSelf);
         }
-        var scene = Started();
-        scene.Tap("Restartmenu");
-        scene.Tap("Difficult");
-        scene.Frame(1.2345f);
-        Assert.Contains("Score 1234 posted to leaderboard " + EQLeaderBoard.leaderboard_top_speedsters__hard_level + "\n", Solve(scene));
+        Assert.Contains("Score 1234 posted to leaderboard " + EQLeaderBoard.leaderboard_top_speedsters__hard_level + "\n", Play("Difficult", 1.2345f));
         Assert.Contains("[BestTimeMenu]\n Level: HARD LEVEL\n New best: 1.2 S", scene.View());
         Assert.False(scene.Game.EndMenu.activeSelf);
-        scene.Tap("Restartmenu");
-        scene.Tap("Difficult");
-        scene.Frame(2);
-        Assert.DoesNotContain("posted", Solve(scene));
+        Assert.DoesNotContain("posted", Play("Difficult", 2));
         Assert.Contains("[EndMenu]\n Level: HARD LEVEL\n Time: 2.0 S\n Best: 1.2 S", scene.View());
     }
 
