@@ -45,7 +45,7 @@ public class GameController : MonoBehaviour
     public List<string> inputexpressions;
     Expression exp0, exp1, exp2, exp3, exp4, exp5, exp6, iexp0, iexp1, iexp2, iexp3, iexp4, iexp5, iexp6;
     /// <summary>
-    /// Last character of ButtonPosition, the cell number '1'–'9'. Assign reads it.
+    /// Last character of ButtonPosition, the cell number '1'–'9'. Assign reads it; NewNumber clears it.
     /// </summary>
     public char val1;
     public Sprite Button1_12, Button_6;
@@ -256,6 +256,7 @@ public class GameController : MonoBehaviour
         symbollist.Clear();
         expressions.Clear();
         inputexpressions.Clear();
+        val1 = default(char);
 
         var parser = new ExpressionParser();
 
@@ -350,13 +351,14 @@ public class GameController : MonoBehaviour
 
 
     /// <summary>
-    /// OnClicked must have set val1 first. The pressed number button's name becomes the cell text,
+    /// Does nothing before OnClicked sets val1. The pressed number button's name becomes the cell text,
     /// so number buttons need to be named by their digit.
     /// </summary>
     public void Assign(Button button)
     {
         Debug.Log("Entering Assign button function");
         inputexpressions.Clear();
+        if (val1 == default(char)) return;
 
 
         // Example: '7' - '0' = 7, minus 1 gives cell index 6.

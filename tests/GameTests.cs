@@ -322,7 +322,7 @@ public class GameTests
     }
 
     [Fact]
-    public void AnUnknownTapSaysSoAndAFailingHandlerLeavesTheGameGoing()
+    public void AnUnknownTapSaysSoAndANumberBeforeACellLeavesTheGameGoing()
     {
         var scene = Playing("Medium");
         Assert.Equal("No button or handler named Nonsense\n", Out(() => scene.Tap("Nonsense")));
