@@ -264,7 +264,7 @@ public class GameController : MonoBehaviour
         // symbolinboard must hold at least 14 texts.
         for (int i = 0; i < 14; i++)
         {
-            string nextString = operators[UnityEngine.Random.Range(0, 3)];
+            string nextString = operators[UnityEngine.Random.Range(0, operators.Length)];
             symbollist.Add(nextString);
             symbolinboard[i].text = nextString;
         }
